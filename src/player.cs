@@ -114,12 +114,12 @@ public class player : MonoBehaviour
 	         Destroy(collider.gameObject);
              key = key + 1;
 	         keytext.text = key.ToString();
-	         // Inside the key branch the tag is already "key", so this never runs.
-	         if ( collider.gameObject.tag == "sunduk" && key > 0)
-	         {
-	             riba += 20;
-	         }
          }
+	     if ( collider.gameObject.tag == "sunduk" && key > 0)
+	     {
+	         riba += 20;
+	         ribatext.text = riba.ToString();
+	     }
          if (collider.gameObject.tag == "riba")
 	     {
              

@@ -63,4 +63,12 @@ public class jobs
 	{
 		Assert.Contains("camera 0.5,0,-10", Play("right")[0]);
 	}
+
+	[Fact]
+	public void a_chest_gives_20_fish_only_with_a_key()
+	{
+		string[] s = Play("sunduk", "key", "sunduk");
+		Assert.Contains("fish 0 keys 0", s[0]);
+		Assert.Contains("fish 20 keys 1", s[2]);
+	}
 }
