@@ -10,7 +10,6 @@ public class Host
 	List<GameObject> objects;
 	player hero;
 	maincamera cam;
-	Text lives, fish, keys;
 
 	public Host()
 	{
@@ -43,9 +42,9 @@ public class Host
 		hero.gameObject.AddComponent<Animator>();
 		hero.speed = 5;
 		hero.jumpForce = 7;
-		hero.livesText = lives = Label("5");
-		hero.ribatext = fish = Label("0");
-		hero.keytext = keys = Label("0");
+		hero.livesText = Label("5");
+		hero.ribatext = Label("0");
+		hero.keytext = Label("0");
 		hero.gameOverPanel = Add("").AddComponent<RectTransform>();
 		hero.gameOverPanel.gameObject.SetActive(false);
 		cam = Add("MainCamera").AddComponent<maincamera>();
@@ -76,7 +75,7 @@ public class Host
 			o.SendMessage("Update", null);
 		objects.RemoveAll(o => o.destroyed);
 		Vector3 p = hero.transform.position, c = cam.transform.position;
-		return $"{SceneManager.GetActiveScene().name} hero {p.x:0.##},{p.y:0.##} {hero.GetComponent<Animator>().state} {(hero.GetComponent<SpriteRenderer>().flipX ? "left" : "right")} vy {hero.GetComponent<Rigidbody2D>().velocity.y:0.##} camera {c.x:0.##},{c.y:0.##},{c.z:0.##} lives {lives.text} fish {fish.text} keys {keys.text}{(hero.gameOverPanel.gameObject.activeSelf ? " GAME OVER" : "")} objects {objects.Count}";
+		return $"{SceneManager.GetActiveScene().name} hero {p.x:0.##},{p.y:0.##} {hero.GetComponent<Animator>().state} {(hero.GetComponent<SpriteRenderer>().flipX ? "left" : "right")} vy {hero.GetComponent<Rigidbody2D>().velocity.y:0.##} camera {c.x:0.##},{c.y:0.##},{c.z:0.##} lives {hero.livesText.text} fish {hero.ribatext.text} keys {hero.keytext.text}{(hero.gameOverPanel.gameObject.activeSelf ? " GAME OVER" : "")} objects {objects.Count}";
 	}
 
 	public static void Main()
